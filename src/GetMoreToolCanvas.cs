@@ -157,8 +157,7 @@ public class GetMoreToolCanvas : MonoBehaviour
     {
         LevelSounds.Instance.PlayAudio(M_Functions.M_AudioName.UI_PushButton);
         int playerGold = M_GameData.GetPlayerGold();
-        // If the player has too little gold, the click only plays the sound and the panel stays
-        // open.
+        // If the player has too little gold, the coin shop opens over the panel.
         if (playerGold >= itemPrice)
         {
             M_GameData.AddTool(toolType, defaultAddNum);
@@ -168,6 +167,10 @@ public class GetMoreToolCanvas : MonoBehaviour
             toolManager.ReFillTool();
             ClickCloseButton();
 
+        }
+        else
+        {
+            Instantiate(PurchaseCoinCanvasPrefab).GetComponent<PurchaseCoinCanvasManager>().Initialize(null, null, this);
         }
     }
 

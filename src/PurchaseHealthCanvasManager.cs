@@ -131,6 +131,7 @@ public class PurchaseHealthCanvasManager : MonoBehaviour
 
         else
         {
+            Instantiate(PurchaseCoinCanvasPrefab).GetComponent<PurchaseCoinCanvasManager>().Initialize(this, null, null);
         }
     }
 

@@ -164,6 +164,7 @@ public class PurchaseToolCanvasManager : MonoBehaviour
         }
         else
         {
+            Instantiate(PurchaseCoinCanvasPrefab).GetComponent<PurchaseCoinCanvasManager>().Initialize(null, this, null);
         }
 
     }

@@ -1,0 +1,5 @@
+// Named ids of the language table.
+public enum LanguageText
+{
+    Goals_BottleCandy = 20050
+}
