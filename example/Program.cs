@@ -99,8 +99,8 @@ public static class Program
         Console.WriteLine("map: daily check finished " + MapSceneStatus.GetFinishDailyCheck());
     }
 
-    // Each active child's text (marked when coloured), icon and button state.
-    static void ShowChildren(Transform parent, string indent)
+    // Each active child's path, text (marked when coloured), icon and button state.
+    static void ShowChildren(Transform parent, string path)
     {
         for (int i = 0; i < parent.childCount; i++)
         {
@@ -114,8 +114,8 @@ public static class Program
                 + (image != null && image.sprite != null ? $" [{image.sprite.name}]" + (image.color.a < 1 ? " faded" : "") : "")
                 + (button != null ? (button.interactable ? " (button)" : " (grey button)") : "");
             if (seen != "")
-                Console.WriteLine(indent + child.name + ":" + seen);
-            ShowChildren(child.transform, indent + "  ");
+                Console.WriteLine(path + child.name + ":" + seen);
+            ShowChildren(child.transform, path + child.name + "/");
         }
     }
 }

@@ -16,10 +16,7 @@ public static class GetMoreToolCanvasPrefab
     {
         return EngineLoop.Prefab(() =>
         {
-            GameObject canvas = UI(null, name, typeof(Canvas), manager, typeof(AnimationPlayOrder));
-            Image shade = UI(canvas.transform, "shade", typeof(Image)).GetComponent<Image>();
-            shade.color = new Color(0, 0, 0);
-            GameObject window = UI(canvas.transform, "window", typeof(Image));
+            GameObject canvas = ShopCanvas(name, manager, out Image shade, out GameObject window);
             Wire(canvas.GetComponent<MonoBehaviour>(), ("toolName", Label(window.transform, "name")), ("number", Label(window.transform, "number")),
                 ("description", Label(window.transform, "description")), ("icon", UI(window.transform, "icon", typeof(Image)).GetComponent<Image>()),
                 ("showPrice", Label(window.transform, "price")), ("SpriteAsset", SpriteScriptableObjectAsset.Build()), ("shade", shade),

@@ -16,6 +16,16 @@ public static class PrefabBuilder
         return gameObject;
     }
 
+    // A shop's canvas with its script and AnimationPlayOrder: a dark shade, and the window over it.
+    public static GameObject ShopCanvas(string name, Type manager, out Image shade, out GameObject window)
+    {
+        GameObject canvas = UI(null, name, typeof(Canvas), manager, typeof(AnimationPlayOrder));
+        shade = UI(canvas.transform, "shade", typeof(Image)).GetComponent<Image>();
+        shade.color = new Color(0, 0, 0);
+        window = UI(canvas.transform, "window", typeof(Image));
+        return canvas;
+    }
+
     public static Text Label(Transform parent, string name)
     {
         return UI(parent, name, typeof(Text)).GetComponent<Text>();

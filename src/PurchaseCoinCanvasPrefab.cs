@@ -9,10 +9,7 @@ public static class PurchaseCoinCanvasPrefab
     {
         return EngineLoop.Prefab(() =>
         {
-            GameObject canvas = UI(null, "PurchaseCoinCanvas", typeof(Canvas), typeof(PurchaseCoinCanvasManager), typeof(AnimationPlayOrder));
-            Image shade = UI(canvas.transform, "shade", typeof(Image)).GetComponent<Image>();
-            shade.color = new Color(0, 0, 0);
-            GameObject window = UI(canvas.transform, "window", typeof(Image));
+            GameObject canvas = ShopCanvas("PurchaseCoinCanvas", typeof(PurchaseCoinCanvasManager), out Image shade, out GameObject window);
             ((RectTransform)window.transform).sizeDelta = new Vector2(900, 1200);
             Text[] prices = new Text[5];
             for (int i = 0; i < prices.Length; i++)

@@ -9,10 +9,7 @@ public static class PurchaseHealthCanvasPrefab
     {
         return EngineLoop.Prefab(() =>
         {
-            GameObject canvas = UI(null, "PurchaseHealthCanvas", typeof(Canvas), typeof(PurchaseHealthCanvasManager), typeof(AnimationPlayOrder));
-            Image shade = UI(canvas.transform, "shade", typeof(Image)).GetComponent<Image>();
-            shade.color = new Color(0, 0, 0);
-            GameObject window = UI(canvas.transform, "window", typeof(Image));
+            GameObject canvas = ShopCanvas("PurchaseHealthCanvas", typeof(PurchaseHealthCanvasManager), out Image shade, out GameObject window);
             ((RectTransform)window.transform).sizeDelta = new Vector2(900, 800);
             Text description = Label(window.transform, "description");
             NewTween purchaseButton = Button(window.transform, "purchaseButton");
