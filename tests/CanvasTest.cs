@@ -17,6 +17,7 @@ public abstract class CanvasTest : IDisposable
     {
         PlayerPrefs.filePath = savedData;
         Application.systemLanguage = SystemLanguage.English;
+        MapSceneStatus.SetFinishDailyCheck(false);
         foreach (GameObject root in EngineLoop.Roots)
             Object.Destroy(root);
         DOTween.KillAll();
