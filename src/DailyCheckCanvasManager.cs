@@ -127,7 +127,7 @@ public class DailyCheckCanvasManager : MonoBehaviour
             GameObject tool = Instantiate(toolPrefab, toolParent);
             tool.transform.localPosition = Vector3.zero;
             tool.transform.localScale = Vector3.one;
-            tool.GetComponentInChildren<Image>().sprite = SpriteAsset.getFieldValue(ConverSpriteType(BonusDatas[i].Type)) as Sprite;
+            tool.GetComponentInChildren<Image>().sprite = SpriteAsset.getFieldValue(ConvertSpriteType(BonusDatas[i].Type)) as Sprite;
             tool.GetComponentInChildren<Image>().SetNativeSize();
             tool.GetComponentInChildren<Image>().transform.localScale = Vector3.one;
             tool.GetComponentInChildren<Text>().text = "x" + BonusDatas[i].Count.ToString();
@@ -148,7 +148,7 @@ public class DailyCheckCanvasManager : MonoBehaviour
     /// This maps a reward type to the sprite field name in SpriteAsset. Any type not listed falls
     /// back to the "all" sprite.
     /// </summary>
-    string ConverSpriteType(BonusType type)
+    string ConvertSpriteType(BonusType type)
     {
         switch (type)
         {

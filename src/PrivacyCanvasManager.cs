@@ -22,15 +22,15 @@ public class PrivacyCanvasManager : MonoBehaviour
     public void ClickAgreeButton()
     {
         M_GameData.SetShowPrivacyAgreement(true);
-        CloseCavnas();
+        CloseCanvas();
     }
 
     public void ClickDisagreeButton()
     {
-        CloseCavnas();
+        CloseCanvas();
     }
 
-    private void CloseCavnas()
+    private void CloseCanvas()
     {
         gameObject.GetComponent<AnimationPlayOrder>().PlayEndAnimation();
         Common_Expand.delayCall(this, ()=> {
