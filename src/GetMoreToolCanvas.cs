@@ -31,9 +31,9 @@ public class GetMoreToolCanvas : MonoBehaviour
     /// This is the shade's target alpha, 125/255, matching the check-in panel's shade.
     /// </summary>
     private const float shadeAlphaValue = 0.49019608f;
-    private const int bearPalmPrice = 180;
-    private const int beePrice = 390;
-    private const int wandPrice = 690;
+    private const int hammerPrice = 180;
+    private const int flyBroomPrice = 390;
+    private const int magicCapPrice = 690;
     private const int defaultAddNum = 3;
     /// <summary>
     /// Unity also calls a method named Reset in the editor when the component is added or reset,
@@ -98,7 +98,7 @@ public class GetMoreToolCanvas : MonoBehaviour
     }
     private void ProcessFirstTool()
     {
-        this.itemPrice = bearPalmPrice;
+        this.itemPrice = hammerPrice;
         toolName.text = LanguageManager.GetInstance().GetGameText(20036);
         // Each purchase gives defaultAddNum tools (3), and this label shows that same amount.
         number.text = "x" + defaultAddNum;
@@ -109,7 +109,7 @@ public class GetMoreToolCanvas : MonoBehaviour
     }
     private void ProcessSecondTool()
     {
-        this.itemPrice = beePrice;
+        this.itemPrice = flyBroomPrice;
         toolName.text = LanguageManager.GetInstance().GetGameText(20038);
         number.text = "x" + defaultAddNum;
         description.text = LanguageManager.GetInstance().GetGameText(20039);
@@ -118,7 +118,7 @@ public class GetMoreToolCanvas : MonoBehaviour
     }
     private void ProcessThirdTool()
     {
-        this.itemPrice = wandPrice;
+        this.itemPrice = magicCapPrice;
         toolName.text = LanguageManager.GetInstance().GetGameText(20040);
         number.text = "x" + defaultAddNum;
         description.text = LanguageManager.GetInstance().GetGameText(20041);
