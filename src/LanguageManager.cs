@@ -30,9 +30,4 @@ public class LanguageManager
     {
         return table[id][M_GameData.language == 0 ? 1 : 2];
     }
-
-    public string GetGameText(LanguageText id)
-    {
-        return GetGameText((int)id);
-    }
 }

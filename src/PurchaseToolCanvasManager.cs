@@ -87,8 +87,6 @@ public class PurchaseToolCanvasManager : MonoBehaviour
     private void ProcessFirstTool()
     {
         this.itemPrice = oneRowColumnPrice;
-        string str = LanguageManager.GetInstance().GetGameText(LanguageText.Goals_BottleCandy);
-
         toolName.text = LanguageManager.GetInstance().GetGameText(20030);
         number.text = "x" + defaultAddNum.ToString();
         description.text = LanguageManager.GetInstance().GetGameText(20031);
@@ -99,8 +97,6 @@ public class PurchaseToolCanvasManager : MonoBehaviour
     private void ProcessSecondTool()
     {
         this.itemPrice = TLPrice;
-        string str = LanguageManager.GetInstance().GetGameText(LanguageText.Goals_BottleCandy);
-
         toolName.text = LanguageManager.GetInstance().GetGameText(20032);
         number.text = "x" + defaultAddNum.ToString();
         description.text = LanguageManager.GetInstance().GetGameText(20033);
@@ -111,8 +107,6 @@ public class PurchaseToolCanvasManager : MonoBehaviour
     private void ProcessThirdTool()
     {
         this.itemPrice = hexagramPrice;
-        string str = LanguageManager.GetInstance().GetGameText(LanguageText.Goals_BottleCandy);
-
         toolName.text = LanguageManager.GetInstance().GetGameText(20034);
         number.text = "x" + defaultAddNum.ToString();
         description.text = LanguageManager.GetInstance().GetGameText(20035);

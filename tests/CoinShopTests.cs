@@ -29,7 +29,6 @@ public class CoinShopTests : CanvasTest
         shop.Initialize(null, null, null);
         Assert.Equal("$0.99", TextOf(shop, "window/pack1/price"));
         Assert.Equal("$19.99", TextOf(shop, "window/pack5/price"));
-        Assert.Equal("Collect the bottled candy", LanguageManager.GetInstance().GetGameText(LanguageText.Goals_BottleCandy));
 
         Application.systemLanguage = SystemLanguage.Chinese;
         shop.Initialize(null, null, null);

@@ -1,5 +1,0 @@
-// Named ids of the language table.
-public enum LanguageText
-{
-    Goals_BottleCandy = 20050
-}
