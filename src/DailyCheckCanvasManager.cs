@@ -331,13 +331,12 @@ public class DailyCheckCanvasManager : MonoBehaviour
     /// </summary>
     void ShadeAppear(Image shade, float colorVal, float time)
     {
-        float shadeAlphaValue = colorVal;
         Color tempColor = shade.color;
         tempColor.a = 0f;
         shade.color = tempColor;
         DOTween.To(() => 0, val =>
         {
-            tempColor.a = val * shadeAlphaValue;
+            tempColor.a = val * colorVal;
             shade.color = tempColor;
         }, 1, time);
     }
@@ -346,11 +345,10 @@ public class DailyCheckCanvasManager : MonoBehaviour
     /// </summary>
     void ShadeDisappear(Image shade, float colorVal, float time)
     {
-        float shadeAlphaValue = colorVal;
         Color tempColor = shade.color;
         DOTween.To(() => 1, val =>
         {
-            tempColor.a = val * shadeAlphaValue;
+            tempColor.a = val * colorVal;
             shade.color = tempColor;
         }, 0, time);
     }

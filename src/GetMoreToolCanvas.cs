@@ -176,7 +176,6 @@ public class GetMoreToolCanvas : MonoBehaviour
 
     void ShadeAppear(float time)
     {
-        float shadeAlphaValue = 0.49019608f;
         Color tempColor = shade.color;
         tempColor.a = 0f;
         shade.color = tempColor;
@@ -188,7 +187,6 @@ public class GetMoreToolCanvas : MonoBehaviour
     }
     void ShadeDisappear(float time)
     {
-        float shadeAlphaValue = 0.49019608f;
         Color tempColor = shade.color;
         DOTween.To(() => 1, val =>
         {

@@ -167,14 +167,11 @@ public class PurchaseToolCanvasManager : MonoBehaviour
     //阴影的出现
     private void ShadeAppear(float time)
     {
-        //基础颜色的alpha值
-        float baseAlpha = shadeAlphaValue;
-
         Color tempColor = shade.color;
         tempColor.a = 0f;
         shade.color = tempColor;
         DOTween.To(() => { return 0f; }, (float val) => {
-            tempColor.a = val * baseAlpha;
+            tempColor.a = val * shadeAlphaValue;
             shade.color = tempColor;
         }, 1f, time);
     }
@@ -182,12 +179,9 @@ public class PurchaseToolCanvasManager : MonoBehaviour
     //阴影的消失
     private void ShadeDisappear(float time)
     {
-        //基础颜色的alpha值
-        float baseAlpha = shadeAlphaValue;
-
         Color tempColor = shade.color;
         DOTween.To(() => { return 1f; }, (float val) => {
-            tempColor.a = val * baseAlpha;
+            tempColor.a = val * shadeAlphaValue;
             shade.color = tempColor;
         }, 0f, time);
     }
