@@ -125,7 +125,7 @@ public class PurchaseHealthCanvasManager : MonoBehaviour
         {
             M_GameData.SetPlayerGold(totalGold - specialPrice);
 
-            M_GameData.setHeart(5);
+            M_GameData.setHeart(maxHeartNum);
             ClickCloseButton();
         }
 
