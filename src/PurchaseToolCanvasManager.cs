@@ -150,10 +150,10 @@ public class PurchaseToolCanvasManager : MonoBehaviour
             ClickCloseButton();
 
             //更新道具数显
-            GameObject chec = GameObject.Find("LevelStartCanvas(Clone)");
-            if (chec != null)
+            GameObject levelStartCanvas = GameObject.Find("LevelStartCanvas(Clone)");
+            if (levelStartCanvas != null)
             {
-                chec.GetComponent<LevelStartCanvasManager>().Reset(m_type);
+                levelStartCanvas.GetComponent<LevelStartCanvasManager>().Reset(m_type);
             }
         }
         else
