@@ -53,10 +53,9 @@ public class PurchaseCoinCanvasManager : MonoBehaviour
 
     private void SetPrice()
     {
-        int i = M_GameData.language;
         float[] tempPriceList;
 
-        switch (i)
+        switch (M_GameData.language)
         {
             case 0:
                 tempPriceList = priceListChinese;
