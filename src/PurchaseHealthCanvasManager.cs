@@ -40,7 +40,7 @@ public class PurchaseHealthCanvasManager : MonoBehaviour
         float windowHeight = window.GetComponent<RectTransform>().sizeDelta.y;
         float distance = (Screen.height - windowHeight) / 2 + windowHeight;
         Vector3 startPosition = new Vector3(window.transform.localPosition.x, distance, 0f);
-        window.transform.localPosition = new Vector3(startPosition.x, startPosition.y, 0f);
+        window.transform.localPosition = startPosition;
         //播放阴影出现动画和窗口上升动画
         ShadeAppear(0.3f);
         DOTween.To(() => { return distance; }, (float val) => {
